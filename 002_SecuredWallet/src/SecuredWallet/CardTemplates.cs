@@ -1251,13 +1251,16 @@ namespace SecuredWallet {
 												else if (XmlReader.Name == Const.TmpleNodeItem) {
 													TmplteItem tmpleItem = new TmplteItem();
 													// The item label comes from the "Value" attribute
-													// and its order from "order", both as strings.
+													// and its order from "order", both as strings, and
+													// its kind from "ItemType" (text unless Password).
 													// GetAttribute gives null when an attribute is
 													// absent. Attribute names are case-sensitive and
 													// must match the spelling WriteEncrypted uses.
 													string name = XmlReader.GetAttribute("Value");
 													tmpleItem.name = name;
 													tmpleItem.order = XmlReader.GetAttribute("order");
+													if (XmlReader.GetAttribute("ItemType") == enumItemTypes.Password.ToString())
+														tmpleItem.itemType = enumItemTypes.Password;
 													tmpl.ItemList.Add(tmpleItem);
 												}
 											}
@@ -1405,7 +1408,7 @@ namespace SecuredWallet {
 		/// </summary>
 		string GetFilePath() {
 			string configPath = System.IO.Path.GetDirectoryName(
-				System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+				System.Reflection.Assembly.GetExecutingAssembly().Location);
 			// The backslash is joined directly, matching Windows path form. An empty configPath
 			// would give a path at the root.
 			string	templPath = configPath + "\\SecuredWallet.Templates";

@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using CustomPasswordLib;
-using HelperLibrary;
-
 namespace SecuredWallet
 {
   public class ItemDesign : System.Windows.Forms.UserControl

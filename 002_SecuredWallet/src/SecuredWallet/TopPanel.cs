@@ -134,6 +134,8 @@ namespace SecuredWallet
 			set 
 			{ 
 				this._RightIconEnabled = value; 
+				// the caption makes room for the icon, or takes it back
+				this.TopPanel_Resize(this, EventArgs.Empty);
 				this.panelRight.Invalidate();
 			}
 		}

@@ -78,13 +78,13 @@ namespace SecuredWallet
 			{	
 				// The help file lies relative to the deployment path of the executing assembly
 				string sFileName = Assembly.GetExecutingAssembly().GetName().CodeBase;
-				// The target is treated as a set of characters, so this finds the last backslash.
-				// If there is none, no page is loaded and no message is shown.
-				int i = LastIndexInString( sFileName, "\\\\" );
+				// The target is treated as a set of characters, so this finds the last slash or
+				// backslash. If there is none, no page is loaded and no message is shown.
+				int i = LastIndexInString( sFileName, "/\\" );
 				if( i > -1 )
 				{
 					string sNewFileName = ResourceManager.Instance.MyGetString("frmHelp_HelpFileName");
-					// i+1 keeps the trailing backslash before the file name is appended.
+					// i+1 keeps the trailing separator before the file name is appended.
 					sFileName = sFileName.Substring( 0, i+1 ) + sNewFileName;
 					Uri u = new Uri( sFileName );
 					webBrowser1.Url = u;
