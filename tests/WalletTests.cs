@@ -75,13 +75,19 @@ namespace Tests
         }
 
         [Fact]
-        public void UnreadableTemplateFileIsDeletedAndDefaultsStay()
+        public void UnreadableTemplateFileIsDeletedAndDefaultsStayButALockedOneIsKept()
         {
             int defaults = G.Templates.templates.Count;
             File.WriteAllBytes(TemplateFile, new byte[] { 1, 2, 3, 4, 5 });
             CardTemplates templates = new CardTemplates();
             Assert.False(File.Exists(TemplateFile));
             Assert.Equal(defaults, templates.templates.Count);
+
+            G.Templates.SetValue(UserTemplate("Gym"), false);
+            G.Templates.WriteEncrypted();
+            using (new FileStream(TemplateFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Assert.Equal(defaults, new CardTemplates().templates.Count);
+            Assert.NotNull(new CardTemplates().GetTemplate("Gym"));
         }
 
         [Fact]
@@ -157,6 +163,12 @@ namespace Tests
             Assert.True(TVtoXml.LoadWallet(ec.ReadEncryptedDataFromFile()));
             Assert.Equal("Wallet", TVtoXml.xmlDoc.DocumentElement.Attributes["Name"].Value);
 
+            // a save with no password fails and leaves the store as it was
+            ec.Password = "";
+            Assert.False(ec.WriteEncryptedXmlToFile(TVtoXml.xmlDoc));
+            ec.Password = "pass word";
+            Assert.True(TVtoXml.LoadWallet(ec.ReadEncryptedDataFromFile()));
+
             ec.Password = "wrong";
             // a wrong key fails the padding check, unless its last bytes chance to look like padding
             string read = new StreamReader(ec.ReadEncryptedDataFromFile()).ReadToEnd();
@@ -181,6 +193,8 @@ namespace Tests
             Assert.Equal("some text", ec.ReadEncryptedDataFromFile(G.Store, "other"));
             Assert.NotEqual("some text", ec.ReadEncryptedDataFromFile(G.Store, "another"));
             Assert.Equal("", ec.ReadEncryptedDataFromFile(G.Store + ".missing", "other"));
+            Assert.False(ec.WriteEncryptedFile(G.Store, "", "other text"));
+            Assert.Equal("some text", ec.ReadEncryptedDataFromFile(G.Store, "other"));
         }
 
         [Fact]
@@ -193,6 +207,9 @@ namespace Tests
             EnhancedCrypto ec = new EnhancedCrypto();
             ec.Password = "pw";
             Assert.True(ec.WriteEncryptedDataToFile(ds));
+            ec.Password = "";
+            Assert.False(ec.WriteEncryptedDataToFile(ds));
+            ec.Password = "pw";
 
             DataSet read = new DataSet();
             read.ReadXml(ec.ReadEncryptedDataFromFile());
@@ -214,6 +231,15 @@ namespace Tests
             using (frmMain main = new frmMain())
             {
                 TreeView wallet = main.Controls.OfType<TreeView>().Single();
+                // the caption stays clear of the help icon, also in a wider window
+                TopPanel top = main.Controls.OfType<TopPanel>().Single();
+                foreach (int width in new[] { main.Width, 480 })
+                {
+                    main.Width = width;
+                    Control help = top.Controls["panelRight"];
+                    Assert.Equal(top.ClientSize.Width - 36, help.Left);
+                    Assert.True(top.Controls["labelCaption"].Right <= help.Left);
+                }
                 Assert.False(main.OpenWallet(""));
                 Assert.False(main.OpenWallet("wrong"));
                 Assert.Empty(wallet.Nodes);

@@ -151,7 +151,7 @@ namespace SecuredWallet
             CardTemplate ct = G.Templates.GetTemplate(sTemplateName);
             if (ct == null)
             {
-                MessageBox.Show("", "Card Template could't be loaded.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                MessageBox.Show("Card Template could't be loaded.", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                 return null;
             }
             // create card xmlNode

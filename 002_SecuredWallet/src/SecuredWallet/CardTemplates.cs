@@ -1189,6 +1189,8 @@ namespace SecuredWallet {
 				// With no file, the list holds only the default templates. This is also the state
 				// right after RestoreDefaults.
 				if (System.IO.File.Exists(_filePath)) {
+					// Throws for a file that can't be read now (locked, no access); the catch keeps it.
+					System.IO.File.OpenRead(_filePath).Close();
 					EnhancedCrypto ec = new EnhancedCrypto();
 					// Uses the same passphrase constant as WriteEncrypted. If decryption or
 					// parsing throws, the catch below deletes the file.
@@ -1279,15 +1281,16 @@ namespace SecuredWallet {
 					} // end while
 				} // if
 			}
-			catch(Exception) {
-				// Any failure, such as an unreadable file, a passphrase mismatch or malformed XML,
-				// ends here and the template file is then deleted. Every user template in it is
-				// lost, and the next read shows only the defaults. Templates added to the list
-				// before the failure stay in memory for this session, and a later WriteEncrypted
-				// writes just those.
+			catch(Exception e) {
+				// Any failure ends here. A file that won't decrypt or parse, such as one with a
+				// passphrase mismatch or malformed XML, is then deleted, and the next read shows only
+				// the defaults; one that could not be read (an I/O error) is kept for the next read.
+				// Templates added to the list before the failure stay in memory for this session, and
+				// a later WriteEncrypted writes just those.
 				if (XmlReader != null) XmlReader.Close();
 				// something wrong with the files
-				System.IO.File.Delete(_filePath);
+				if (!(e is System.IO.IOException || e is UnauthorizedAccessException))
+					System.IO.File.Delete(_filePath);
 			}
 			finally {
 				if (XmlReader != null) XmlReader.Close();

@@ -92,14 +92,11 @@ namespace SecuredWallet
 		
 		public bool WriteEncryptedDataToFile(DataSet dataSet)
 		{
-			FileStream fs;
+			FileStream fs = null;
 			MemoryStream ms = new MemoryStream();
 			XmlTextWriter xmltw = new XmlTextWriter(ms, Encoding.UTF8);
 			dataSet.WriteXml(xmltw, XmlWriteMode.IgnoreSchema);
 			
-			if(File.Exists(G.Store))
-				File.Delete(G.Store);
-			fs = File.OpenWrite(G.Store);
 			try
 			{
 				if(passPhrase.Length == 0) return false;
@@ -114,6 +111,10 @@ namespace SecuredWallet
 					MessageBox.Show(messageEncryptFailed, titleCryptoFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					return false;
 				}
+				// the old store goes only once the new one is encrypted
+				if(File.Exists(G.Store))
+					File.Delete(G.Store);
+				fs = File.OpenWrite(G.Store);
 				fs.Write(encryptData, 0, encryptData.Length); 
 			}
 			finally {if(fs != null) fs.Dispose();}
@@ -128,16 +129,13 @@ namespace SecuredWallet
 		
 		public bool WriteEncryptedXmlToFile(XmlDocument dom)
 		{
-			FileStream fs;
+			FileStream fs = null;
 			if(dom == null)
 			    return false;
 			MemoryStream ms = new MemoryStream();
 			XmlTextWriter xmltw = new XmlTextWriter(ms, Encoding.UTF8);
 			dom.Save(xmltw);
 			
-			if(File.Exists(G.Store))
-				File.Delete(G.Store);
-			fs = File.OpenWrite(G.Store);
 			try
 			{
 				if(passPhrase.Length == 0) return false;
@@ -152,6 +150,10 @@ namespace SecuredWallet
 					MessageBox.Show(messageEncryptFailed, titleCryptoFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					return false;
 				}
+				// the old store goes only once the new one is encrypted
+				if(File.Exists(G.Store))
+					File.Delete(G.Store);
+				fs = File.OpenWrite(G.Store);
 				fs.Write(encryptData, 0, encryptData.Length); 
 			}
 			finally {if(fs != null) fs.Dispose();}
@@ -260,13 +262,10 @@ namespace SecuredWallet
 		
 		public bool WriteEncryptedFile(string FilePath, string OtherpassPhrase, string data)
 		{
-			FileStream fs;
+			FileStream fs = null;
 			if (data == null)
 			    return false;
 				
-			if(File.Exists(FilePath))
-				File.Delete(FilePath);
-			fs = File.OpenWrite(FilePath);
 			try
 			{
 				if(OtherpassPhrase.Length == 0) return false;
@@ -280,6 +279,10 @@ namespace SecuredWallet
 					MessageBox.Show(messageEncryptFailed, titleCryptoFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					return false;
 				}
+				// the old file goes only once the new text is encrypted
+				if(File.Exists(FilePath))
+					File.Delete(FilePath);
+				fs = File.OpenWrite(FilePath);
 				fs.Write(encryptData, 0, encryptData.Length); 
 			}
 			finally {if(fs != null) fs.Dispose();}

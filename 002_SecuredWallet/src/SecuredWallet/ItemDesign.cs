@@ -28,6 +28,7 @@ namespace SecuredWallet
       SizeF size;
       Graphics g = this.CreateGraphics();
       size = g.MeasureString("This is a sample Text", this.Font);
+      g.Dispose();
 
       // Password Textbox
       ptbItemName.Border = false;
@@ -122,7 +123,7 @@ namespace SecuredWallet
       Control thisControl = (Control)sender;
       // Height - 1 is the bottom pixel row, so the divider sits along the lower edge inside the
       // control.
-      e.Graphics.DrawLine(new Pen(Color.LightBlue), 0,
+      e.Graphics.DrawLine(Pens.LightBlue, 0,
                               thisControl.Height - 1,
                               thisControl.Width - 1,
                               thisControl.Height - 1);

@@ -36,6 +36,7 @@ namespace SecuredWallet
 			// The sample string is measured only for the line height of the panel's font. A
 			// borderless text box is sized to that height.
 			mySize = graphics.MeasureString("This is a sample Text", this.Font);
+			graphics.Dispose();
 
 			txtBox.BorderStyle = BorderStyle.None;
 
@@ -158,7 +159,8 @@ namespace SecuredWallet
 			Control control = (Control)sender;
 			// The width-1 and height-1 bounds keep the right and bottom edges inside the panel.
 			if (_Border)
-				e.Graphics.DrawRectangle(new Pen(Color.Black, 2f), 0, 0, control.Width-1, control.Height-1);
+				using (Pen pen = new Pen(Color.Black, 2f))
+					e.Graphics.DrawRectangle(pen, 0, 0, control.Width-1, control.Height-1);
 		}
 
 		#region Method to handle the textbox GotFocus event
@@ -175,8 +177,9 @@ namespace SecuredWallet
 		private void txtBox_GotFocus(object sender, EventArgs e)
 		{
 			// Subscribers receive the panel as sender. This handler serves both the panel's and
-			// the text box's focus events.
-			if (PanelTextBoxGotFocus != null)
+			// the text box's focus events; only the text box's are raised, since the panel passes
+			// its focus on to the text box at once.
+			if (sender == txtBox && PanelTextBoxGotFocus != null)
 				PanelTextBoxGotFocus(this, e);
 
 			// Focus is passed on so that typing reaches the text box.
@@ -199,7 +202,7 @@ namespace SecuredWallet
 		/// Textbox lost focus
 		private void txtBox_LostFocus(object sender, EventArgs e)
 		{
-			if (PanelTextBoxLostFocus != null)
+			if (sender == txtBox && PanelTextBoxLostFocus != null)
 				PanelTextBoxLostFocus(this, e);
 
 			Invalidate();

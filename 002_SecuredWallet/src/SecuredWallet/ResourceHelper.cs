@@ -29,7 +29,9 @@ namespace SecuredWallet
             {
                 if (s != null)
                 {
-                    return new Bitmap(s);
+                    // GDI+ reads a bitmap's stream for as long as the bitmap lives: hand back a copy
+                    using (Bitmap b = new Bitmap(s))
+                        return new Bitmap(b);
                 }
             }
             finally

@@ -89,6 +89,7 @@ namespace SecuredWallet
 			// Any sample text gives the single-line height for the font, and the caption is
 			// centred on that height.
 			int nH = (int) g.MeasureString( "This is a sample Text", this.Font ).Height;
+			g.Dispose();
 			x = this.panelIcon.Location.X + this.panelIcon.Size.Width + TopPanel.Padding;
 			y = (this.Height - nH) / 2;
 			// Here the width ignores the right icon. TopPanel_Resize reserves room for it when the
@@ -183,7 +184,7 @@ namespace SecuredWallet
 
 		private void TopPanel_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			e.Graphics.DrawLine( new Pen( Color.DarkBlue ), 0, this.Height-1,  this.Width-1, this.Height-1 );
+			e.Graphics.DrawLine( Pens.DarkBlue, 0, this.Height-1,  this.Width-1, this.Height-1 );
 		}
 
 		/// <summary>
@@ -193,6 +194,8 @@ namespace SecuredWallet
 		private void TopPanel_Resize(object sender, System.EventArgs e)
 		{
 			// with this sizing, I should realize a dynamic sizing for the label
+			// the right icon keeps to the right edge
+			this.panelRight.Left = this.ClientSize.Width - this.panelRight.Width - TopPanel.Padding;
 			if( this._RightIconEnabled )
 				this.labelCaption.Width = this.ClientSize.Width - this.labelCaption.Location.X - (TopPanel.Padding + this.panelRight.Width);
 			else 
