@@ -97,15 +97,15 @@ namespace SecuredWallet
 			if(pos != -1){
 				// The resource name is the text before the first ".ICO" (any case), with spaces,
 				// brackets and hyphens made underscores. "My Card (1).ico" becomes "My_Card__1_".
-				string rfileName = fileName.Substring(0,pos);
-				rfileName=rfileName.Replace(' ', '_');
-				rfileName=rfileName.Replace('(', '_');
-				rfileName=rfileName.Replace(')', '_');
-				rfileName=rfileName.Replace('-', '_');
-				Icon r = ResourceHelper.LoadEmbeddedIcon(rfileName, new Size(32,32));
+				string resourceName = fileName.Substring(0,pos);
+				resourceName=resourceName.Replace(' ', '_');
+				resourceName=resourceName.Replace('(', '_');
+				resourceName=resourceName.Replace(')', '_');
+				resourceName=resourceName.Replace('-', '_');
+				Icon resourceIcon = ResourceHelper.LoadEmbeddedIcon(resourceName, new Size(32,32));
 				
-				if(r != null){
-					icon = r;
+				if(resourceIcon != null){
+					icon = resourceIcon;
 					return true;
 				}
 			}

@@ -73,18 +73,18 @@ namespace SecuredWallet
         /// <returns></returns>
         public XmlNode CloneMyXmlNode()
         {
-            XmlNode np = TVtoXml.NewCard(_CardName, _iconName);
+            XmlNode newCard = TVtoXml.NewCard(_CardName, _iconName);
             if (_xmlNode != null && _xmlNode.HasChildNodes)
             {
                 XmlNodeList xnl = _xmlNode.ChildNodes; 
                 for (int i = 0; i < xnl.Count; i++)
                 {
                     XmlNode xn = _xmlNode.ChildNodes[i];
-                    ItemNode inn = new ItemNode(xn);
-                    TVtoXml.AddItem(ref np, inn); 
+                    ItemNode item = new ItemNode(xn);
+                    TVtoXml.AddItem(ref newCard, item); 
                 }
             }
-            return np;
+            return newCard;
         }
 
         #endregion
@@ -155,7 +155,7 @@ namespace SecuredWallet
                 return null;
             }
             // create card xmlNode
-            XmlNode np = TVtoXml.NewCard(sCardName, "Add");
+            XmlNode newCard = TVtoXml.NewCard(sCardName, "Add");
             for (int n = 0; n < ct.ItemList.Count; n++)
             {
                 // add in the items
@@ -163,10 +163,10 @@ namespace SecuredWallet
                 string itemName = ti.name;
                 string itemValue = "";
                 ItemNode iItem = new ItemNode(itemName, itemValue, ti.itemType);
-                TVtoXml.AddItem(ref np, iItem);
+                TVtoXml.AddItem(ref newCard, iItem);
             }
             // create card node
-            CardNode cn = new CardNode(np);
+            CardNode cn = new CardNode(newCard);
             return cn; 
         }
 

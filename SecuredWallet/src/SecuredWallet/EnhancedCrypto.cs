@@ -15,8 +15,8 @@ namespace SecuredWallet
 		private const string messageDecryptFailed = "Failed to decrypt the file.";
 		private const string titleCryptoFailed = "Cryptographic exception";
 		private const string messageEncryptFailed = "Failed to encrypt the file";
-		private const string messageEncryptFailed1 = "Failed to encrypt the data Item";
-		private const string messageDecryptFailed1 = "Failed to decrypt the data Item";
+		private const string messageEncryptItemFailed = "Failed to encrypt the data Item";
+		private const string messageDecryptItemFailed = "Failed to decrypt the data Item";
 		
 		private byte[]	IV;
 		private byte[]	decryptData;
@@ -69,7 +69,7 @@ namespace SecuredWallet
 			}
 			catch(SystemException)
 			{
-				MessageBox.Show(messageEncryptFailed1, titleCryptoFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+				MessageBox.Show(messageEncryptItemFailed, titleCryptoFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				return "";
 			}
 		}
@@ -84,7 +84,7 @@ namespace SecuredWallet
 			}
 			catch(SystemException)
 			{
-				MessageBox.Show(messageDecryptFailed1, titleCryptoFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+				MessageBox.Show(messageDecryptItemFailed, titleCryptoFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				return "";
 			}
 			return unicodeEncoding.GetString(decryptData, 0, (int)decryptData.Length);
@@ -168,7 +168,7 @@ namespace SecuredWallet
 		
 		public MemoryStream ReadEncryptedDataFromFile()
 		{
-			int r= -1;
+			int ivRead= -1;
 			MemoryStream ms = new MemoryStream();
 			if(passPhrase.Length == 0) return ms;
 			try
@@ -181,7 +181,7 @@ namespace SecuredWallet
 						int fslength = (int)fs.Length;
 						if(fslength == 8)
 						{
-							r = fs.Read(IV, 0 , 8);
+							ivRead = fs.Read(IV, 0 , 8);
 						}
 					}
 					finally{if(fs != null) fs.Dispose();}
@@ -189,7 +189,7 @@ namespace SecuredWallet
 			}
 			catch(System.IO.IOException)
 			{
-				r= 0;
+				ivRead= 0;
 			}
 			{
 				FileStream fs;
@@ -198,15 +198,15 @@ namespace SecuredWallet
 				{
 					int fslength = (int)fs.Length;
 					encryptData = new byte[fslength];
-					int rl = fs.Read(encryptData, 0 , (int)fs.Length);
-					if(rl != fs.Length)
+					int bytesRead = fs.Read(encryptData, 0 , (int)fs.Length);
+					if(bytesRead != fs.Length)
 					{
 						MessageBox.Show(messageReadFailed, titleReadFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 						return ms;
 					}
 					try
 					{
-						if(r == 8)
+						if(ivRead == 8)
 					  		decryptData = Crypto.Decrypt(passPhrase, encryptData, IV);
 						else
 					  		decryptData = Crypto.Decrypt(passPhrase, encryptData);
@@ -242,8 +242,8 @@ namespace SecuredWallet
 			{
 				int fslength = (int)fs.Length;
 				encryptData = new byte[fslength];
-				int rl = fs.Read(encryptData, 0 , (int)fs.Length);
-				if(rl != fs.Length)
+				int bytesRead = fs.Read(encryptData, 0 , (int)fs.Length);
+				if(bytesRead != fs.Length)
 				{
 					MessageBox.Show(messageReadFailed, titleReadFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					return "";
@@ -260,7 +260,7 @@ namespace SecuredWallet
 			}
 		}
 		
-		public bool WriteEncryptedFile(string FilePath, string OtherpassPhrase, string data)
+		public bool WriteEncryptedFile(string FilePath, string OtherPassPhrase, string data)
 		{
 			FileStream fs = null;
 			if (data == null)
@@ -268,11 +268,11 @@ namespace SecuredWallet
 				
 			try
 			{
-				if(OtherpassPhrase.Length == 0) return false;
+				if(OtherPassPhrase.Length == 0) return false;
 				try
 				{
 					decryptData = unicodeEncoding.GetBytes(data);
-					encryptData = Crypto.Encrypt(OtherpassPhrase, decryptData);
+					encryptData = Crypto.Encrypt(OtherPassPhrase, decryptData);
 				}
 				catch(SystemException)
 				{

@@ -22,20 +22,20 @@ namespace SecuredWallet
 		private bool _RightIconEnabled;
 
 		public delegate void RightIconEventDelegate(object sender, EventArgs e);
-		private RightIconEventDelegate d;
+		private RightIconEventDelegate _panelRightClick;
 		public event RightIconEventDelegate panelRightClick
 		{
 			// Synchronized makes add and remove lock on this instance, so concurrent subscriptions
-			// to d are applied one at a time.
+			// to _panelRightClick are applied one at a time.
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add  
 			{
-				d += value;
+				_panelRightClick += value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove 
 			{ 
-				d -= value;
+				_panelRightClick -= value;
 			}
 		}
 		public TopPanel() 
@@ -88,15 +88,15 @@ namespace SecuredWallet
 			Graphics g = this.CreateGraphics();
 			// Any sample text gives the single-line height for the font, and the caption is
 			// centred on that height.
-			int nH = (int) g.MeasureString( "This is a sample Text", this.Font ).Height;
+			int captionHeight = (int) g.MeasureString( "This is a sample Text", this.Font ).Height;
 			g.Dispose();
 			x = this.panelIcon.Location.X + this.panelIcon.Size.Width + TopPanel.Padding;
-			y = (this.Height - nH) / 2;
+			y = (this.Height - captionHeight) / 2;
 			// Here the width ignores the right icon. TopPanel_Resize reserves room for it when the
 			// icon is enabled.
-			int nWidth = this.ClientSize.Width - x;
+			int captionWidth = this.ClientSize.Width - x;
 			this.labelCaption.Location = new Point( x, y );
-			this.labelCaption.Size = new Size( nWidth, nH );
+			this.labelCaption.Size = new Size( captionWidth, captionHeight );
 		}
 
 		public string Caption
@@ -207,8 +207,8 @@ namespace SecuredWallet
 			if( !this._RightIconEnabled )
 				return;
 
-			if( this.d != null )
-				d( this, e );
+			if( this._panelRightClick != null )
+				_panelRightClick( this, e );
 		}
 
 		#region --- Windows Form Designer generated code
