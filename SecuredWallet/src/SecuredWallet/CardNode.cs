@@ -160,14 +160,11 @@ namespace SecuredWallet
             {
                 // add in the items
                 TmplteItem ti = (TmplteItem)ct.ItemList[n];
-                string itemName = ti.name;
-                string itemValue = "";
-                ItemNode iItem = new ItemNode(itemName, itemValue, ti.itemType);
+                ItemNode iItem = new ItemNode(ti.name, "", ti.itemType);
                 TVtoXml.AddItem(ref newCard, iItem);
             }
             // create card node
-            CardNode cn = new CardNode(newCard);
-            return cn; 
+            return new CardNode(newCard);
         }
 
         #endregion

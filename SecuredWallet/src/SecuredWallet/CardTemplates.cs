@@ -1258,8 +1258,7 @@ namespace SecuredWallet {
 													// GetAttribute gives null when an attribute is
 													// absent. Attribute names are case-sensitive and
 													// must match the spelling WriteEncrypted uses.
-													string name = XmlReader.GetAttribute("Value");
-													tmpleItem.name = name;
+													tmpleItem.name = XmlReader.GetAttribute("Value");
 													tmpleItem.order = XmlReader.GetAttribute("order");
 													if (XmlReader.GetAttribute("ItemType") == enumItemTypes.Password.ToString())
 														tmpleItem.itemType = enumItemTypes.Password;
@@ -1344,7 +1343,7 @@ namespace SecuredWallet {
 				ConfigString.Append(strVal);
 
 				for (int j = 0; j < tmpl.ItemList.Count; j++) {
-					TmplteItem item = (TmplteItem)tmpl.ItemList[j];;
+					TmplteItem item = (TmplteItem)tmpl.ItemList[j];
 					// The attribute names "order" and "Value" must stay spelled exactly as
 					// ReadEncrypted reads them. ItemType is an enum value, not user text, so it is
 					// not escaped.

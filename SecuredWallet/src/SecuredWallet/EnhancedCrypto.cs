@@ -65,7 +65,7 @@ namespace SecuredWallet
 			try
 			{
 				encryptData = Crypto.Encrypt(passPhrase, decryptData);
-		    	return Convert.ToBase64String(encryptData, 0, (int)encryptData.Length);
+		    	return Convert.ToBase64String(encryptData, 0, encryptData.Length);
 			}
 			catch(SystemException)
 			{
@@ -87,7 +87,7 @@ namespace SecuredWallet
 				MessageBox.Show(messageDecryptItemFailed, titleCryptoFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				return "";
 			}
-			return unicodeEncoding.GetString(decryptData, 0, (int)decryptData.Length);
+			return unicodeEncoding.GetString(decryptData, 0, decryptData.Length);
 		}
 		
 		public bool WriteEncryptedDataToFile(DataSet dataSet)
@@ -121,7 +121,7 @@ namespace SecuredWallet
 			fs = File.OpenWrite(G.StoreIv);
 			try
 			{
-				fs.Write(IV, 0, 8);
+				fs.Write(IV, 0, IV.Length);
 			}
 			finally{if(fs != null) fs.Dispose();}
 			return true;
@@ -160,7 +160,7 @@ namespace SecuredWallet
 			fs = File.OpenWrite(G.StoreIv);
 			try
 			{
-				fs.Write(IV, 0, 8);
+				fs.Write(IV, 0, IV.Length);
 			}
 			finally{if(fs != null) fs.Dispose();}
 			return true;
@@ -179,9 +179,9 @@ namespace SecuredWallet
 					try 
 					{
 						int fslength = (int)fs.Length;
-						if(fslength == 8)
+						if(fslength == IV.Length)
 						{
-							ivRead = fs.Read(IV, 0 , 8);
+							ivRead = fs.Read(IV, 0 , IV.Length);
 						}
 					}
 					finally{if(fs != null) fs.Dispose();}
@@ -198,7 +198,7 @@ namespace SecuredWallet
 				{
 					int fslength = (int)fs.Length;
 					encryptData = new byte[fslength];
-					int bytesRead = fs.Read(encryptData, 0 , (int)fs.Length);
+					int bytesRead = fs.Read(encryptData, 0 , fslength);
 					if(bytesRead != fs.Length)
 					{
 						MessageBox.Show(messageReadFailed, titleReadFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -206,7 +206,7 @@ namespace SecuredWallet
 					}
 					try
 					{
-						if(ivRead == 8)
+						if(ivRead == IV.Length)
 					  		decryptData = Crypto.Decrypt(passPhrase, encryptData, IV);
 						else
 					  		decryptData = Crypto.Decrypt(passPhrase, encryptData);
@@ -215,7 +215,7 @@ namespace SecuredWallet
 					{
 						return ms;
 					}
-					ms.Write(decryptData, 0, (int)decryptData.Length);
+					ms.Write(decryptData, 0, decryptData.Length);
 				}
 				finally{if(fs != null) fs.Dispose();}
 			}
@@ -242,7 +242,7 @@ namespace SecuredWallet
 			{
 				int fslength = (int)fs.Length;
 				encryptData = new byte[fslength];
-				int bytesRead = fs.Read(encryptData, 0 , (int)fs.Length);
+				int bytesRead = fs.Read(encryptData, 0 , fslength);
 				if(bytesRead != fs.Length)
 				{
 					MessageBox.Show(messageReadFailed, titleReadFailed, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -256,7 +256,7 @@ namespace SecuredWallet
 				{
 					return "";
 				}
-				return unicodeEncoding.GetString(decryptData, 0, (int)decryptData.Length);
+				return unicodeEncoding.GetString(decryptData, 0, decryptData.Length);
 			}
 		}
 		

@@ -63,8 +63,7 @@ namespace SecuredWallet
 
         public static Icon LoadEmbeddedIcon(string sFile, Size size)
         {
-            Icon returnIcon = ResourceHelper.Resources.LoadResIcon(sFile);
-            return returnIcon; 
+            return ResourceHelper.Resources.LoadResIcon(sFile);
         }
 
         private class Resources

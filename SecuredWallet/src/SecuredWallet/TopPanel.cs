@@ -149,7 +149,6 @@ namespace SecuredWallet
 		{
 			if( this._IconName != null ) 
 			{
-				Panel panel = (Panel) sender;
 				if( this._IconName.Length != 0 ) 
 				{
 					Icon icon = G.icons.GetIconByName( this._IconName );
@@ -168,7 +167,6 @@ namespace SecuredWallet
 			// A disabled right icon is not drawn, and panelRight_Click then raises nothing.
 			if( this._RightIconName != null && this._RightIconEnabled ) 
 			{
-				Panel panel = (Panel) sender;
 				if( this._RightIconName.Length != 0 ) 
 				{
 					Icon icon = G.icons.GetIconByName( this._RightIconName );
@@ -252,7 +250,7 @@ namespace SecuredWallet
 			// 
 			// labelCaption
 			// 
-			this.labelCaption.Font = new System.Drawing.Font("Tahoma", (float)8, System.Drawing.FontStyle.Bold);
+			this.labelCaption.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
 			this.labelCaption.Location = new System.Drawing.Point(40, 11);
 			this.labelCaption.Name = "labelCaption";
 			this.labelCaption.Size = new System.Drawing.Size(163, 23);

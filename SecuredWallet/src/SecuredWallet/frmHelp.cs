@@ -86,8 +86,7 @@ namespace SecuredWallet
 					string sNewFileName = ResourceManager.Instance.MyGetString("frmHelp_HelpFileName");
 					// i+1 keeps the trailing separator before the file name is appended.
 					sFileName = sFileName.Substring( 0, i+1 ) + sNewFileName;
-					Uri u = new Uri( sFileName );
-					webBrowser1.Url = u;
+					webBrowser1.Url = new Uri( sFileName );
 				}
 			}
 			catch( Exception ex )
