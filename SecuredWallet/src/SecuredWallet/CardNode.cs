@@ -16,7 +16,7 @@ namespace SecuredWallet
 
         #endregion
 
-        #region contructors
+        #region constructors
 
         public CardNode ()
         {

@@ -63,7 +63,7 @@ namespace SecuredWallet
 
 		#endregion
 
-		#region contructors
+		#region constructors
 
 		public TmplteItem()
 		{

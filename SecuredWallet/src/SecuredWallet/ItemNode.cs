@@ -17,7 +17,7 @@ namespace SecuredWallet
 
 		#endregion
 
-		#region contructors
+		#region constructors
 
 		public ItemNode(XmlNode xn)
 		{

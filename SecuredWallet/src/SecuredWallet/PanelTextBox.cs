@@ -6,7 +6,8 @@ using System.ComponentModel;
 namespace SecuredWallet
 {
 	/// <summary>
-	/// Demonstrates the use of custom delegate to handle events
+	/// A borderless text box that fills a panel; the panel draws a border when Border is set and
+	/// raises the text box's focus events with itself as sender.
 	/// </summary>
 	public class PanelTextBox : System.Windows.Forms.UserControl
 	{
@@ -165,11 +166,11 @@ namespace SecuredWallet
 
 		#region Method to handle the textbox GotFocus event
 		///
-		/// Step 1 : Add the delegate definition
+		/// The delegate of PanelTextBoxGotFocus
 		public delegate void GotFocusEventDelegate(object sender, System.EventArgs e);
 		
 		///
-		/// Step 2 : Declare the event, which will make use of the delegate.
+		/// Raised when the text box gets focus
 		public event GotFocusEventDelegate PanelTextBoxGotFocus;
 		
 		///
@@ -190,11 +191,11 @@ namespace SecuredWallet
 		#endregion
 		#region Method to handle the textbox LostFocus event
 		///
-		/// Step 1 : Add the delegate definition
+		/// The delegate of PanelTextBoxLostFocus
 		public delegate void LostFocusEventDelegate(object sender, System.EventArgs e);
 
 		///
-		/// Step 2 : Declare the event, which will make use of the delegate.
+		/// Raised when the text box loses focus
 		public event LostFocusEventDelegate PanelTextBoxLostFocus;
 
 

@@ -191,7 +191,6 @@ namespace SecuredWallet
 		/// </summary>
 		private void TopPanel_Resize(object sender, System.EventArgs e)
 		{
-			// with this sizing, I should realize a dynamic sizing for the label
 			// the right icon keeps to the right edge
 			this.panelRight.Left = this.ClientSize.Width - this.panelRight.Width - TopPanel.Padding;
 			if( this._RightIconEnabled )
